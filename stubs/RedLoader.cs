@@ -57,8 +57,7 @@ namespace RedLoader
         public override string ToString() => $"{DisplayName}: {Value}";
     }
 
-    // A handler already subscribed, the same method on the same target, is not added again.
-    public class ValueChangedEvent<T> : HashSet<Action<T, T>>
+    public class ValueChangedEvent<T> : List<Action<T, T>>
     {
         public void Subscribe(Action<T, T> handler) => Add(handler);
     }

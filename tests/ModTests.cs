@@ -30,6 +30,7 @@ public class ModTests
         }
         LoaderEnvironment.GameRootDirectory = game;
         Main.bankFound = false;
+        Main.settingsSubscribed = false;
         Radio.isClear = false;
         Console.SetOut(output);
         return Game.Start();

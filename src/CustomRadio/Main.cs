@@ -15,6 +15,7 @@ public class Main : SonsMod
 {
     public static bool bankFound = false;
     public static Bank? master;
+    public static bool settingsSubscribed = false;
 
 
     /// <summary>
@@ -83,6 +84,11 @@ public class Main : SonsMod
 
     public static void settingsUpdate()
     {
+        if (settingsSubscribed)
+        {
+            return;
+        }
+        settingsSubscribed = true;
         Config.enableCustomRadio.OnValueChanged.Subscribe(delegate(bool _, bool _)
         {
             // The prompt appears only while in a world, because the change cannot take effect

@@ -33,6 +33,10 @@ internal class Radio
             isClear = true;
             RLog.Msg("clear");
         }
+        else
+        {
+            return;
+        }
         
         
         Transform heldPrefab2 = ItemTools.GetHeldPrefab(590);
