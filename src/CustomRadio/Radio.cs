@@ -25,7 +25,7 @@ internal class Radio
         {
             RLog.Msg("Clearing song event & song lengths list...");
             Transform heldPrefab = ItemTools.GetHeldPrefab(590);
-            player = ((Component)heldPrefab).GetComponent<RadioPlayer>();
+            player = heldPrefab.GetComponent<RadioPlayer>();
             List<string> songEvents = player._trackList._songEvents;
             List<float> songLengths = player._trackList._songLengths;
             songEvents.Clear();
@@ -40,21 +40,20 @@ internal class Radio
         
         
         Transform heldPrefab2 = ItemTools.GetHeldPrefab(590);
-        player = ((Component)heldPrefab2).GetComponent<RadioPlayer>();
+        player = heldPrefab2.GetComponent<RadioPlayer>();
         List<string> songEvents2 = player._trackList._songEvents;
         List<float> songLengths2 = player._trackList._songLengths;
-        var getList = autoLoader.getEventList(bank, out var array);
+        autoLoader.getEventList(bank, out var array);
         int length = 0;
         string path = null;
-        EventDescription[] array2 = array;
         // Adding to both lists on each pass keeps event and length indices aligned.
-        foreach (EventDescription eventDescription in array2)
+        foreach (EventDescription eventDescription in array)
         {
             eventDescription.getLength(ref length);
             eventDescription.getPath(out path);
             songEvents2.Add(path);
             // Converts milliseconds to seconds, e.g. 215000 becomes 215.0.
-            songLengths2.Add((float)length / 1000f);
+            songLengths2.Add(length / 1000f);
 
         }
     }

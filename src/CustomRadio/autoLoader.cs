@@ -60,11 +60,10 @@ internal class autoLoader
     }
     public static void printPaths(Bank? bank)
     {
-        RESULT eventList = getEventList(bank, out var array);
+        getEventList(bank, out var array);
         int length = 0;
         string path = null;
-        EventDescription[] array2 = array;
-        foreach (EventDescription eventDescription in array2)
+        foreach (EventDescription eventDescription in array)
         {
             // FMOD reports length in milliseconds.
             eventDescription.getLength(ref length);
