@@ -24,7 +24,7 @@ internal class autoLoader
         array = null;
         // The bank must hold a value, since reading Value from a null Bank? throws.
         RESULT result = FMOD_Studio_Bank_GetEventCount(bank.Value.handle, out var count);
-        if (result != 0)
+        if (result != RESULT.OK)
         {
             return result;
         }
@@ -39,7 +39,7 @@ internal class autoLoader
         // The buffer is sized from the first query, and the second query fills it.
         IntPtr[] array2 = new IntPtr[count];
         result = FMOD_Studio_Bank_GetEventList(bank.Value.handle, array2, count, out var count2);
-        if (result != 0)
+        if (result != RESULT.OK)
         {
             return result;
         }
