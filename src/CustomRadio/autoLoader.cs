@@ -37,23 +37,23 @@ internal class autoLoader
         }
 
         // The buffer is sized from the first query, and the second query fills it.
-        IntPtr[] array2 = new IntPtr[count];
-        result = FMOD_Studio_Bank_GetEventList(bank.Value.handle, array2, count, out var count2);
+        IntPtr[] handles = new IntPtr[count];
+        result = FMOD_Studio_Bank_GetEventList(bank.Value.handle, handles, count, out var listedCount);
         if (result != RESULT.OK)
         {
             return result;
         }
 
         // Clamp so the copy loop never reads past the buffer sized by the first count.
-        if (count2 > count)
+        if (listedCount > count)
         {
-            count2 = count;
+            listedCount = count;
         }
 
-        array = new EventDescription[count2];
-        for (int i = 0; i < count2; i++)
+        array = new EventDescription[listedCount];
+        for (int i = 0; i < listedCount; i++)
         {
-            array[i].handle = array2[i];
+            array[i].handle = handles[i];
         }
 
         return RESULT.OK;
